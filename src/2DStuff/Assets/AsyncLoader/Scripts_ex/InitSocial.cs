@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class InitSocial : MonoBehaviour 
+{
+	void Start () {
+	}
+
+}

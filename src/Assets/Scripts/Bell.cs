@@ -1,0 +1,111 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.UI;
+using System;
+
+public class Bell : MonoBehaviour
+{
+    //Game Manager instance
+    private GameManager gameManager;
+    //Power indicator
+    public Image Indicator;
+    //Bell original size
+    private Vector3 OriginalSize;
+    //Animation helper var
+    private int animNumber;
+    private Boolean Flag;
+
+    //Power indicator speed decrementation
+    public float SpeedDecrement = 5.0f;
+
+
+    void Awake()
+    {
+        gameManager = FindObjectOfType(typeof(GameManager)) as GameManager;
+        if (gameManager == null)
+        {
+            Debug.LogError("GameManager is not found!");
+        }
+        if (Indicator == null)
+        {
+            Debug.LogError("Indicator is not assigned!");
+        }
+        OriginalSize = this.gameObject.transform.localScale;
+        animNumber = 1;
+        Flag = false;
+
+    }
+    //Bell pressment
+    public void SetPress()
+    {
+        if (Indicator.fillAmount >= 0.33f)
+        {
+            gameManager.VibroCollisionCount = 20;
+            gameManager.VibrateMainBet();
+            Increment();
+            if (SoundManager.instance)
+            {
+                SoundManager.SoundType soundType = SoundManager.SoundType.Sound_Shake;
+                SoundManager.instance.PlayPointSound(soundType, transform.position);
+            }
+        }
+        this.gameObject.transform.localScale = OriginalSize;
+    }
+
+    public void CheckBell()
+    {
+        Decrement();
+    }
+
+    //Indicator fillAmount incrementation
+    private void Decrement()
+    {
+        if (Indicator.fillAmount != 1.0f)
+        {
+            Indicator.fillAmount += ((Time.deltaTime * SpeedDecrement) / 100.0f);
+        }
+    }
+
+    //Indicator fillAmount decrementation
+    private void Increment()
+    {
+        Indicator.fillAmount -= 0.33f;
+    }
+
+    void Update()
+    {
+        if ((Indicator.fillAmount >= 0.33f) && (Flag == false))
+        {
+            Flag = true;
+            StartCoroutine(startAnim());
+        }
+        else if ((Indicator.fillAmount < 0.33f) && Flag == true)
+        {
+            StopCoroutine(startAnim());
+            Flag = false;
+        }
+
+    }
+
+
+    private IEnumerator startAnim()
+    {
+        if (Flag == true)
+        {
+            yield return new WaitForSeconds(0.35f);
+            //The Bell animation (Runs from 1-2-1-2)
+            if (animNumber == 1)
+            {
+                this.gameObject.transform.localScale = this.gameObject.transform.localScale / 1.2f;
+                animNumber = 2;
+            }
+            else if (animNumber == 2)
+            {
+                this.gameObject.transform.localScale = OriginalSize;
+                animNumber = 1;
+            }
+            StopCoroutine(startAnim());
+            StartCoroutine(startAnim());
+        }
+    }
+}

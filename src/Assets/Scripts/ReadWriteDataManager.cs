@@ -1,0 +1,247 @@
+using UnityEngine;
+
+using System;
+using System.Xml.Serialization;
+
+public class ReadWriteDataManager : MonoBehaviour {
+
+	private GameManager gameManager;
+	private SoundManager soundManager;
+	private CoinManager coinManager;
+	private SaveManager saveManager;
+	private ScoreManager scoreManager;
+	private PrizeManager prizeManager;
+
+
+	// Use this for initialization
+	void Start () {
+		gameManager= FindObjectOfType(typeof(GameManager)) as GameManager;
+		if(gameManager==null)
+		{
+			Debug.LogError("GameManager is not found!");
+		}
+
+
+		soundManager= FindObjectOfType(typeof(SoundManager)) as SoundManager;
+		if(soundManager==null)
+		{
+			Debug.LogError("SoundManager is not found!");
+		}
+
+
+
+		coinManager= FindObjectOfType(typeof(CoinManager)) as CoinManager;
+		if(coinManager==null)
+		{
+			Debug.LogError("CoinManager is not found!");
+		}
+
+
+		if(saveManager==null)
+		{
+			saveManager= new SaveManager();			
+		}
+
+
+
+		scoreManager= FindObjectOfType(typeof(ScoreManager )) as ScoreManager;
+		if(scoreManager==null)
+		{
+			Debug.LogError("ScoreManager is not found!");
+		}
+
+		prizeManager= FindObjectOfType(typeof(PrizeManager )) as PrizeManager;
+		if(prizeManager==null)
+		{
+			Debug.LogError("PrizeManager is not found!");
+		}
+
+		
+		
+
+	}
+
+	
+
+    public void SaveToUserData()
+      {
+		if(saveManager!=null)
+		  {
+			saveManager.SaveData(gameManager, scoreManager.GetScoreData(), prizeManager.GetPrizeCollection());
+		   }
+
+	}
+
+
+	public bool LoadFromUserData()
+	   {
+
+		if(saveManager==null)
+		  {
+			saveManager= new SaveManager();			
+		   }
+	   
+		bool result=false;
+
+		if(saveManager!=null )
+		 {
+		   if(saveManager.Convert())
+			 {
+		       result=true;
+		      
+		       LoadFromPlayerPrefs();
+		      }
+		   else
+		   {
+		   UserData  _userData= saveManager.LoadData();
+		   
+		    if(_userData!=null)
+		      {
+				 result=true;
+				 
+		          gameManager.Mute=_userData.Mute;                                                                                       
+		          gameManager.SetPauseTime(_userData.PauseTime);                   
+				// coins
+		       
+		          ScoreData  scoreData= new ScoreData();
+		          scoreData.Level= _userData.Level;
+				 string cur_Count= AddCoinsFromTime(_userData.CoinsCount, _userData.LastExitTime);
+
+		          scoreData.CoinsCount= cur_Count ;
+
+		        scoreData.Score= _userData.Score;
+		        scoreManager.SetScoreLoadData(scoreData);
+		 
+		          if( _userData.Coins.Count>0)
+		         {
+					    for(int i=0;i<  _userData.Coins.Count;i++)
+					       {
+					        CoinData  cData=  _userData.Coins[i];
+					        Vector3 pos= new Vector3(cData.PositionX,cData.PositionY,cData.PositionZ);
+					        Quaternion rot= new Quaternion(cData.RotationX, cData.RotationY, cData.RotationZ, cData.RotationW);
+					        CoinBase cBase= coinManager.CreateCoin( cData.CoinType, cData.PrizeType, cData.PrizeSubType, pos, rot);
+					   
+					      if(cBase!=null)
+							   {
+							
+							    cBase.soundIsPlay=true;
+							    cBase.EnableParticle(false);
+							    cBase.EnableGiantProcessed(true);
+							
+					            gameManager.AddCon(cBase);
+					           }
+					    }
+
+		        }
+		
+					prizeManager.SetPrizeCollection(_userData.PrizeCollection);
+		      }
+
+		    }
+		 }
+
+
+
+
+
+		return result;
+	 }
+
+
+
+	private string AddCoinsFromTime(string _count, string time)
+		{
+	      string _result= _count;
+	     
+	      int _count_cc= System.Convert.ToInt32(_count);
+
+	      if(_count_cc<40)
+				{
+	           DateTime lastDate = System.Convert.ToDateTime(time);
+	          DateTime curDate= DateTime.Now;
+	          int sec_minus= (int)(curDate  - lastDate).TotalSeconds;
+	
+                    	
+	              int _bonus= sec_minus/300;
+               		 
+				int _old_coins= System.Convert.ToInt32(_count);
+				 
+				int _new_coins= _old_coins+ _bonus;
+
+               if(_new_coins>40)
+                    {
+					  _new_coins=40;
+					 }
+
+                _result= _new_coins.ToString();
+			  
+			    }
+
+          return _result;
+
+	   }
+
+
+
+
+
+	private void LoadFromPlayerPrefs()
+	{
+	  Debug.Log("+++++Loading global player prefs++++");
+		
+       // score data
+       
+       ScoreData  scoreData= new ScoreData();
+       scoreManager.SetScoreLoadData(scoreData);
+
+
+      // coins system
+		
+		int _count=0;
+
+		int _cointType=0;
+		int _prizeType=0;
+		int _prizeSubType=0;
+
+		float PositionX=0.0f;
+		float PositionY=0.0f;
+		float PositionZ=0.0f;
+		float RotationX=0.0f;
+		float RotationY=0.0f;
+		float RotationZ=0.0f;
+		float RotationW=0.0f;
+
+		Vector3 pos;
+		Quaternion rot;
+
+		CoinBase cBase;
+
+
+      // player prefs prize collection
+
+		int k=0;
+		int i=0;
+
+		string  strprefs= string.Empty;
+
+		PrizeRootTypeList collecitonList= new PrizeRootTypeList();
+
+		for(k=0;k<10;k++)
+		 {
+
+			for(i=0;i<4;i++)
+	        {
+			  strprefs= "prize"+k.ToString()+"_"+i.ToString();
+			 		}
+			}
+
+
+		prizeManager.SetPrizeCollection(collecitonList);
+		
+		if(saveManager!=null)
+		  {
+		   saveManager.DeleteData();
+		  }
+	}
+
+}

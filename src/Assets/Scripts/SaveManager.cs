@@ -1,0 +1,170 @@
+using UnityEngine;
+using System;
+using System.IO;
+using System.Xml.Serialization;
+
+public class SaveManager 
+{
+	
+	private static SaveManager _saveManager;
+	private GameManager gameManager;
+	private CoinManager coinManager;
+	
+	// Use this for initialization
+	public SaveManager()
+      {
+	   }
+	
+	public static SaveManager saveManager
+	{
+		get { return _saveManager;}
+	}
+
+	public  void  SaveData(GameManager manager, ScoreData scoreData, PrizeRootTypeList prizeList)
+	{
+	   this.CteateData(manager, scoreData, prizeList); 
+	}
+
+	public   UserData   LoadData()
+    {
+		   
+		UserData _loaded_User= null; 
+		
+		if(File.Exists(savePath))
+		{
+            StreamReader streamRead = new StreamReader(savePath);
+		    string textString = streamRead.ReadToEnd();
+		    streamRead.Close();
+		}
+	
+			return _loaded_User;
+		
+	  }
+
+
+	private static string savePath
+	{
+		get
+		{
+		   string _saveDirectory = string.Empty;
+
+	    	return _saveDirectory;
+		}
+	}
+
+
+     public  bool FirstPlay()
+	 {
+		return  !File.Exists(savePath);
+	 }
+
+	
+	private  void CteateData(GameManager manager, ScoreData scoreData, PrizeRootTypeList prizeList)
+	{
+		UserData  _userData= new UserData();
+		
+		_userData.Mute= manager.Mute;
+		
+		_userData.PauseTime= manager.GetPauseTime();
+
+		_userData.Level= scoreData.Level;
+
+		_userData.LastExitTime=  SaveTime();
+		_userData.CoinsCount=  scoreData.CoinsCount;
+
+		_userData.Score=  scoreData.Score;
+		_userData.PrizeCollection= prizeList;
+		
+		if(manager.CoinsList.Count>0)
+		{
+		  for(int i=0;i<manager.CoinsList.Count;i++)
+		   {
+			 CoinData cdata = new CoinData();
+	
+			  cdata.CoinName= "Coin "+i.ToString();
+	
+			 cdata.CoinType=(int) manager.CoinsList[i].cointType;
+			 cdata.PrizeType= (int) manager.CoinsList[i].prizeType;
+		     cdata.PrizeSubType=(int) manager.CoinsList[i].prizeSubType;
+				  
+			 Vector3 pos= manager.CoinsList[i].transform.position;	  
+			 cdata.PositionX= pos.x;
+			 cdata.PositionY= pos.y;
+			 cdata.PositionZ= pos.z;
+
+			 Quaternion rot= manager.CoinsList[i].transform.rotation;								   
+			 cdata.RotationX= rot.x;
+			 cdata.RotationY= rot.y;
+			 cdata.RotationZ= rot.z;
+			 cdata.RotationW= rot.w;
+
+             if(cdata!=null)
+				{
+			 	 _userData.Coins.Add(cdata);
+				}
+                  
+		   }
+		
+		 }
+		
+		if(_userData!=null)
+		{
+			StringWriter stringWriter= new StringWriter();
+
+            string  tempString= stringWriter.ToString();
+
+            StreamWriter streamWriter = File.CreateText(savePath);
+            
+		    streamWriter.Write(tempString);
+            streamWriter.Close();
+		
+		 }
+		
+		
+	}
+
+	private static string convetPath
+	{
+		get
+		{
+			string _convertDirectory = string.Empty;
+			
+	    	return _convertDirectory;
+		}
+	}
+
+
+	public bool  Convert()
+	{
+		bool _result=false;
+		if(File.Exists(convetPath))
+		{
+			_result=true;
+		}				
+		return _result;
+	}
+
+	public void DeleteData()
+	{
+		if(File.Exists(convetPath))
+        {
+			File.Delete(convetPath);
+		}
+
+	}
+
+
+
+
+	private string SaveTime()
+	{
+		string _timeResult= string.Empty;
+
+		 
+	     _timeResult= System.DateTime.Now.ToString();
+
+		return _timeResult;
+	}
+	
+	
+}
