@@ -365,3 +365,24 @@ public class ItemPrize
 {
 	public IdentPrizeInPanel[] data;	
 }
+
+[System.Serializable]
+public class ItemPanel
+{
+	public GameObject Subtype1;
+	public GameObject Subtype2;
+	public GameObject Subtype3;
+	public GameObject Subtype4;
+
+	public GameObject Bonus1;
+	public GameObject Bonus2;
+	public GameObject Bonus3;
+	public GameObject Bonus4;
+	public GameObject Bonus5;
+	public GameObject Bonus6;
+
+	public GameObject BackgrountSubtypeText1;
+	public GameObject BackgrountSubtypeText2;
+	public GameObject BackgrountSubtypeText3;
+	public GameObject BackgrountSubtypeText4;
+}

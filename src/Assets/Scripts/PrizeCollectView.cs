@@ -79,3 +79,18 @@ public class PrizeCollectView : MonoBehaviour
         gameObject.SetActive(false);
     }
 }
+
+[System.Serializable]
+public class ViewPrizeTexture
+{
+    public Sprite TexturePrize1;
+    public Sprite TexturePrize2;
+    public Sprite TexturePrize3;
+    public Sprite TexturePrize4;
+    public Sprite TexturePrize5;
+    public Sprite TexturePrize6;
+    public Sprite TexturePrize7;
+    public Sprite TexturePrize8;
+    public Sprite TexturePrize9;
+    public Sprite TexturePrize10;
+}

@@ -155,8 +155,8 @@ public class PrizeManager : MonoBehaviour {
 		// generater is free and prize count is not enough so just generate
 		
 	    lastTimeGenerate=Time.time;
-		int nType= UnityEngine.Random.Range(1,10);
-		int nSubType= UnityEngine.Random.Range(1,4);
+		int nType= UnityEngine.Random.Range(1,11);
+		int nSubType= UnityEngine.Random.Range(1,5);
 		
 		float f_random = UnityEngine.Random.Range(0.0f, 1.0f);
 		if (f_random > gameManager.randomizer.BorderCreatePrize)

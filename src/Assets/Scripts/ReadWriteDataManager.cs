@@ -192,6 +192,9 @@ public class ReadWriteDataManager : MonoBehaviour {
        // score data
        
        ScoreData  scoreData= new ScoreData();
+       scoreData.Level= PlayerPrefs.GetInt("Level", 1).ToString();
+       scoreData.CoinsCount= PlayerPrefs.GetInt("CoinsCount", 30).ToString();
+       scoreData.Score= PlayerPrefs.GetInt("Score", 0).ToString();
        scoreManager.SetScoreLoadData(scoreData);
 
 
@@ -232,6 +235,13 @@ public class ReadWriteDataManager : MonoBehaviour {
 			for(i=0;i<4;i++)
 	        {
 			  strprefs= "prize"+k.ToString()+"_"+i.ToString();
+			  switch(i)
+			  {
+			  case 0: collecitonList.SubTypeList[k].SubType1List= PlayerPrefs.GetInt(strprefs); break;
+			  case 1: collecitonList.SubTypeList[k].SubType2List= PlayerPrefs.GetInt(strprefs); break;
+			  case 2: collecitonList.SubTypeList[k].SubType3List= PlayerPrefs.GetInt(strprefs); break;
+			  case 3: collecitonList.SubTypeList[k].SubType4List= PlayerPrefs.GetInt(strprefs); break;
+			  }
 			 		}
 			}
 

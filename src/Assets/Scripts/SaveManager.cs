@@ -35,6 +35,11 @@ public class SaveManager
             StreamReader streamRead = new StreamReader(savePath);
 		    string textString = streamRead.ReadToEnd();
 		    streamRead.Close();
+
+		    XmlSerializer serializer = new XmlSerializer(typeof(UserData));
+		    _loaded_User = (UserData)serializer.Deserialize(new StringReader(textString));
+		    // the collection's constructor already holds ten lists: keep the ten that were read
+		    _loaded_User.PrizeCollection.SubTypeList.RemoveRange(0, _loaded_User.PrizeCollection.SubTypeList.Count - 10);
 		}
 	
 			return _loaded_User;
@@ -46,7 +51,7 @@ public class SaveManager
 	{
 		get
 		{
-		   string _saveDirectory = string.Empty;
+		   string _saveDirectory = Path.Combine(Application.persistentDataPath, "UserData.xml");
 
 	    	return _saveDirectory;
 		}
@@ -110,6 +115,7 @@ public class SaveManager
 		if(_userData!=null)
 		{
 			StringWriter stringWriter= new StringWriter();
+			new XmlSerializer(typeof(UserData)).Serialize(stringWriter, _userData);
 
             string  tempString= stringWriter.ToString();
 
@@ -127,7 +133,7 @@ public class SaveManager
 	{
 		get
 		{
-			string _convertDirectory = string.Empty;
+			string _convertDirectory = Path.Combine(Application.persistentDataPath, "Convert.txt");
 			
 	    	return _convertDirectory;
 		}

@@ -134,7 +134,7 @@ public class SoundManager : MonoBehaviour {
      public SoundType GetSoundTypeOfCoin(CoinBase _coinBase )
 	  {
 		
-		 if(_coinBase.cointType== CoinBase.CoinType.Coin)
+		 if(_coinBase.cointType== CoinBase.CoinType.Normal)
 		  {
            return SoundType.Sound_CoinCollected;
           

@@ -21,7 +21,8 @@ public class CoinManager : MonoBehaviour
 
 	public Transform ExtraCoinPosition = null;
 	
-	List<Vector3> StartCoinPositions =  new List<Vector3>(); 
+	[HideInInspector]
+	public List<Vector3> StartCoinPositions =  new List<Vector3>(); 
 	List<Vector3> ExtraCoinPositionsList =  new List<Vector3>(); 
 	
 	
@@ -253,7 +254,7 @@ public class CoinManager : MonoBehaviour
 	
 	public void OnCoinCollected(CoinBase coin)
 	{
-		if(coin.cointType == CoinBase.CoinType.NormalCoin)
+		if(coin.cointType == CoinBase.CoinType.Normal)
 		{
 			gameManager.CollisionCount++;
 			scoreManager.SetScoreCoinsUp(1);

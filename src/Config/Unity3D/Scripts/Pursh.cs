@@ -28,3 +28,11 @@ public class Pursh : MonoBehaviour {
 	}
     
 }
+
+public enum PurchCoin
+{
+	One,
+	Two,
+	Three,
+	Four
+}
