@@ -119,6 +119,15 @@ public class JobTests
 		Assert.Contains("[sound] LevelUp", log);
 		Game.Do("run 2.1");
 		Assert.False(Game.Shown("LevelUpView"));
+
+		// the target grows by 3 more each level
+		Game.SetScore("2", "202/203");
+		Game.Do("push Normal");
+		Assert.Equal("203/309", Game.Text("Score"));
+		Game.SetScore("3", "308/309");
+		Game.Do("push Normal");
+		Assert.Equal("309/418", Game.Text("Score"));
+		Assert.Equal("4", Game.Text("Level"));
 	}
 
 	[Fact]
