@@ -57,10 +57,8 @@ namespace UnityEngine
 
 		public static void Collide(GameObject a, GameObject b)
 		{
-			foreach (MonoBehaviour m in a.components.OfType<MonoBehaviour>().ToArray())
-				m.Call("OnCollisionEnter", new Collision(b));
-			foreach (MonoBehaviour m in b.components.OfType<MonoBehaviour>().ToArray())
-				m.Call("OnCollisionEnter", new Collision(a));
+			a.SendMessage("OnCollisionEnter", new Collision(b));
+			b.SendMessage("OnCollisionEnter", new Collision(a));
 			Engine.EndOfFrame();
 		}
 
