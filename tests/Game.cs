@@ -13,8 +13,6 @@ static class Game
 	public static void Start(string data = null, int seed = 7)
 	{
 		Host.Quit();
-		if (data == null)
-			PlayerPrefs.DeleteAll();
 		typeof(PrizeManager).GetField("prizeList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
 		ViewAdInClose.g_firstRun = false;
 		UnityEngine.Random.InitState(seed);

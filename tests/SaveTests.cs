@@ -46,11 +46,7 @@ public class SaveTests
 	{
 		string data = Directory.CreateTempSubdirectory().FullName;
 		File.WriteAllText(Path.Combine(data, "Convert.txt"), "");
-		PlayerPrefs.DeleteAll();
-		PlayerPrefs.SetInt("Level", 2);
-		PlayerPrefs.SetInt("CoinsCount", 12);
-		PlayerPrefs.SetInt("Score", 150);
-		PlayerPrefs.SetInt("prize3_1", 2);
+		File.WriteAllLines(Path.Combine(data, "PlayerPrefs.txt"), new[] { "Level=2", "CoinsCount=12", "Score=150", "prize3_1=2" });
 		Game.Start(data);
 		Assert.Equal("2", Game.Text("Level"));
 		Assert.Equal("12", Game.Text("CoinsCount"));
@@ -59,7 +55,7 @@ public class SaveTests
 		Assert.False(File.Exists(Path.Combine(data, "Convert.txt")));
 
 		Game.Do("quit");
-		PlayerPrefs.SetInt("Level", 5);
+		File.WriteAllText(Path.Combine(data, "PlayerPrefs.txt"), "Level=5");
 		Game.Start(data);
 		Assert.Equal("2", Game.Text("Level"));
 		Assert.Equal(2, Game.Prizes(3).SubType2List);

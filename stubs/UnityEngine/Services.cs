@@ -2,40 +2,66 @@
 // with only the members that the game's scripts call. Sound and pictures are names: nothing is played or drawn.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Linq;
 
 namespace UnityEngine
 {
-	// kept in memory for as long as the process runs
+	// kept in PlayerPrefs.txt in the save folder, one key=value a line, as the engine keeps them between runs
 	public static class PlayerPrefs
 	{
-		static Dictionary<string, object> values = new Dictionary<string, object>();
+		static string FilePath
+		{
+			get { return Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt"); }
+		}
+
+		static Dictionary<string, string> Read()
+		{
+			Dictionary<string, string> values = new Dictionary<string, string>();
+			if (File.Exists(FilePath))
+				foreach (string line in File.ReadAllLines(FilePath))
+				{
+					int equals = line.IndexOf('=');
+					if (equals > 0)
+						values[line.Substring(0, equals)] = line.Substring(equals + 1);
+				}
+			return values;
+		}
+
+		static void Write(string key, string value)
+		{
+			Dictionary<string, string> values = Read();
+			values[key] = value;
+			File.WriteAllLines(FilePath, values.Select(pair => pair.Key + "=" + pair.Value));
+		}
 
 		public static int GetInt(string key, int defaultValue = 0)
 		{
-			object value;
-			return values.TryGetValue(key, out value) && value is int ? (int)value : defaultValue;
+			string value;
+			int result;
+			return Read().TryGetValue(key, out value) && int.TryParse(value, NumberStyles.Integer, CultureInfo.InvariantCulture, out result) ? result : defaultValue;
 		}
 
 		public static void SetInt(string key, int value)
 		{
-			values[key] = value;
+			Write(key, value.ToString(CultureInfo.InvariantCulture));
 		}
 
 		public static string GetString(string key, string defaultValue = "")
 		{
-			object value;
-			return values.TryGetValue(key, out value) && value is string ? (string)value : defaultValue;
+			string value;
+			return Read().TryGetValue(key, out value) ? value : defaultValue;
 		}
 
 		public static void SetString(string key, string value)
 		{
-			values[key] = value;
+			Write(key, value);
 		}
 
 		public static void DeleteAll()
 		{
-			values.Clear();
+			File.WriteAllText(FilePath, "");
 		}
 	}
 
