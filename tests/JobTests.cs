@@ -59,8 +59,8 @@ public class JobTests
 		GameManager.instance.randomizer.BorderCreatePrize = -1;
 		Assert.Equal(2, Collect(CoinBase.CoinType.BonusCoin1, "Bonus Coin", "CoinTable"));
 		Assert.Equal(15, Collect(CoinBase.CoinType.XP15, "Bonus XP", "BonusCollected"));
-		Assert.Equal(15, Collect(CoinBase.CoinType.XP30, "Bonus XP", null));
-		Assert.Equal(15, Collect(CoinBase.CoinType.XP50, "Bonus XP", null));
+		Assert.Equal(30, Collect(CoinBase.CoinType.XP30, "Bonus XP", null));
+		Assert.Equal(50, Collect(CoinBase.CoinType.XP50, "Bonus XP", null));
 
 		Assert.Equal(1, Collect(CoinBase.CoinType.CoinWall, "Coins Wall", "OpenWall"));
 		Assert.True(Game.Shown("CoinWall_left") && Game.Shown("CoinWall_right"));
@@ -152,6 +152,10 @@ public class JobTests
 		GameObject copy = Host.Find("Prize3_2(Clone)(Clone)");
 		Assert.Null(copy.GetComponent<CoinBase>());
 		Assert.Equal(new Vector3(0, 12, 13).ToString(), copy.transform.position.ToString());
+		Game.Do("click Menu", "run 0.1");
+		Assert.False(Game.Shown("CollectPicture"));
+		Game.Do("click Back", "run 0.1");
+		Assert.True(Game.Shown("CollectPicture"));
 		Game.Do("run 2");
 		Assert.False(Game.Shown("CollectView") || Game.Shown("Prize3_2(Clone)(Clone)"));
 	}
@@ -271,10 +275,11 @@ public class JobTests
 		InfoViewManager infoViewManager = (InfoViewManager)Object.FindObjectOfType(typeof(InfoViewManager));
 		infoViewManager.ViewLevelUp();
 		Game.Do("click Info", "run 0.1");
-		Assert.False(Game.Shown("LevelUpView"));
+		Assert.False(Game.Shown("LevelUpEffect"));
 		Assert.True(Game.Shown("InfoPanel") && InfoViewPanel.g_fShow);
 		Assert.Equal(GameManager.GameMode.ViewMenu, GameManager.instance.gameMode);
-		Game.Do("click InfoClose");
+		Game.Do("click InfoClose", "run 0.1");
+		Assert.True(Game.Shown("LevelUpEffect"));
 		Assert.False(InfoViewPanel.g_fShow);
 		Assert.Equal(GameManager.GameMode.Playing, GameManager.instance.gameMode);
 

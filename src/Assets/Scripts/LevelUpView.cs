@@ -10,11 +10,13 @@ public class LevelUpView : MonoBehaviour
         //only visible if you play
         if (GameManager.instance.gameMode == GameManager.GameMode.ViewMenu)
         {
-            gameObject.SetActive(false);
+            foreach (Transform child in transform)
+                child.gameObject.SetActive(false);
         }
         else
         {
-            gameObject.SetActive(true);
+            foreach (Transform child in transform)
+                child.gameObject.SetActive(true);
         }
     }
 }

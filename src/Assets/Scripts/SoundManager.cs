@@ -59,10 +59,13 @@ public class SoundManager : MonoBehaviour {
 	  if(gameManager.Mute)
 	   {    
 	        AudioClip clipTemp= GetClip(type);
+		    if(clipTemp!=null)
+		     {
 		    source= gameObject.AddComponent<AudioSource>();
 		    source.clip= clipTemp;
 		    source.Play();
 		    Destroy(source, clipTemp.length);
+		     }
 	   }
 	}
 	

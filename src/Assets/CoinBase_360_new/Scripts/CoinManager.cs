@@ -342,7 +342,7 @@ public class CoinManager : MonoBehaviour
 			case CoinBase.CoinType.XP15:		
 			case CoinBase.CoinType.XP30:	
 			case CoinBase.CoinType.XP50:		Debug.Log ("OnCoinCollected xp15");
-												scoreManager.SetScoreCoinsUp(15);
+												scoreManager.SetScoreCoinsUp(coin.cointType == CoinBase.CoinType.XP50 ? 50 : coin.cointType == CoinBase.CoinType.XP30 ? 30 : 15);
 					
 												scoreManager.SetCoinsCount();
 												ShowBonusXP();
