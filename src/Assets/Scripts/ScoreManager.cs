@@ -61,7 +61,7 @@ public class ScoreManager : MonoBehaviour {
 		}
 		else
 		{
-		  Debug.LogError("Level Label is NotConvertedAttribute assigned!");
+		  Debug.LogError("Level Label is not assigned!");
 		}
 
 		return nLevel;
@@ -103,7 +103,7 @@ public class ScoreManager : MonoBehaviour {
 		}
 		else
 		{
-		  Debug.LogError("Score Label is NotConvertedAttribute assigned!");
+		  Debug.LogError("Score Label is not assigned!");
 		}
 	}
 
@@ -118,7 +118,7 @@ public class ScoreManager : MonoBehaviour {
 		}
 		else
 		{
-		  Debug.LogError("CoinsCount Label is NotConvertedAttribute assigned!");
+		  Debug.LogError("CoinsCount Label is not assigned!");
 		}
 	}
 
@@ -134,7 +134,7 @@ public class ScoreManager : MonoBehaviour {
 		}
 		else
 		{
-		  Debug.LogError("CoinsCount Label is NotConvertedAttribute assigned!");
+		  Debug.LogError("CoinsCount Label is not assigned!");
 		}
 	}
 
