@@ -13,7 +13,7 @@ public class Bell : MonoBehaviour
     private Vector3 OriginalSize;
     //Animation helper var
     private int animNumber;
-    private Boolean Flag;
+    private Boolean animating;
 
     //Power indicator speed decrementation
     public float SpeedDecrement = 5.0f;
@@ -32,7 +32,7 @@ public class Bell : MonoBehaviour
         }
         OriginalSize = this.gameObject.transform.localScale;
         animNumber = 1;
-        Flag = false;
+        animating = false;
 
     }
     //Bell pressment
@@ -42,7 +42,7 @@ public class Bell : MonoBehaviour
         {
             gameManager.VibroCollisionCount = 20;
             gameManager.VibrateMainBet();
-            Increment();
+            Decrement();
             if (SoundManager.instance)
             {
                 SoundManager.SoundType soundType = SoundManager.SoundType.Sound_Shake;
@@ -54,11 +54,11 @@ public class Bell : MonoBehaviour
 
     public void CheckBell()
     {
-        Decrement();
+        Increment();
     }
 
     //Indicator fillAmount incrementation
-    private void Decrement()
+    private void Increment()
     {
         if (Indicator.fillAmount != 1.0f)
         {
@@ -67,22 +67,22 @@ public class Bell : MonoBehaviour
     }
 
     //Indicator fillAmount decrementation
-    private void Increment()
+    private void Decrement()
     {
         Indicator.fillAmount -= 0.33f;
     }
 
     void Update()
     {
-        if ((Indicator.fillAmount >= 0.33f) && (Flag == false))
+        if ((Indicator.fillAmount >= 0.33f) && (animating == false))
         {
-            Flag = true;
+            animating = true;
             StartCoroutine(startAnim());
         }
-        else if ((Indicator.fillAmount < 0.33f) && Flag == true)
+        else if ((Indicator.fillAmount < 0.33f) && animating == true)
         {
             StopCoroutine(startAnim());
-            Flag = false;
+            animating = false;
         }
 
     }
@@ -90,7 +90,7 @@ public class Bell : MonoBehaviour
 
     private IEnumerator startAnim()
     {
-        if (Flag == true)
+        if (animating == true)
         {
             yield return new WaitForSeconds(0.35f);
             //The Bell animation (Runs from 1-2-1-2)

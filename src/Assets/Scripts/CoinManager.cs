@@ -190,7 +190,7 @@ public class CoinManager : MonoBehaviour
 		}
 		
 		//-----------
-		gameManager.ReplaceRandonCoinWithBonus(bonusIndex++);		
+		gameManager.ReplaceRandomCoinWithBonus(bonusIndex++);		
 		return true;
 	}
 
@@ -199,7 +199,7 @@ public class CoinManager : MonoBehaviour
 	{	
 		//-----------
 		CoinBase component = CreateCoin(type,0,0, pos, rot); 
-		gameManager.AddCon(component);
+		gameManager.AddCoin(component);
 	}
    
     public  CoinBase CreateCoin(int  coinType, int prizeType, int prizeSubType, Vector3 pos, Quaternion rot)
@@ -289,7 +289,7 @@ public class CoinManager : MonoBehaviour
 												for(int i = 0;i<4;i++)
 												{												
 													CoinBase coin_ = CreateCoin(2 + i, 0,0, ExtraCoinPositionsList[i], ExtraCoinPosition.rotation);
-													gameManager.AddCon(coin_);
+													gameManager.AddCoin(coin_);
 					
 													scoreManager.SetScoreCoinsUp(1);
 													scoreManager.SetCoinsCount();
@@ -305,9 +305,9 @@ public class CoinManager : MonoBehaviour
 
 												for(int i = 0;i<showercount;i++)
 												{
-													CoinBase shoverCoin = CreateCoin(0,0,0,new Vector3( -3+i, 10 + i * 1.5f , 18 ) , Quaternion.identity);
-													shoverCoin.transform.localEulerAngles = new Vector3(Random.Range(0,90), Random.Range(0,90),Random.Range(0,90));
-													gameManager.AddCon(shoverCoin);
+													CoinBase showerCoin = CreateCoin(0,0,0,new Vector3( -3+i, 10 + i * 1.5f , 18 ) , Quaternion.identity);
+													showerCoin.transform.localEulerAngles = new Vector3(Random.Range(0,90), Random.Range(0,90),Random.Range(0,90));
+													gameManager.AddCoin(showerCoin);
 					
 													scoreManager.SetScoreCoinsUp(1);
 													scoreManager.SetCoinsCount();
@@ -321,7 +321,7 @@ public class CoinManager : MonoBehaviour
 												Debug.Log ("OnCoinCollected: BonusCoinGiant");												
 				
 												CoinBase giantcoin = CreateCoin(9, 1,0, new Vector3( 0, 10 , 18 ) , Quaternion.identity);
-												gameManager.AddCon(giantcoin);
+												gameManager.AddCoin(giantcoin);
 
 												scoreManager.SetScoreCoinsUp(1);
 					

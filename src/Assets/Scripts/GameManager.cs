@@ -122,7 +122,7 @@ public class GameManager : MonoBehaviour
 		readWriteDataManager.SaveToUserData();
 	}
 
-	public void AddCon(CoinBase coin)
+	public void AddCoin(CoinBase coin)
 	{
 		if (coin != null)
 			CoinsList.Add(coin);
@@ -149,7 +149,7 @@ public class GameManager : MonoBehaviour
 		return _count;
 	}
 
-	public void ReplaceRandonCoinWithBonus(int type)
+	public void ReplaceRandomCoinWithBonus(int type)
 	{
 		List<CoinBase> normalCoins = CoinsList.FindAll(coin => coin.cointType == CoinBase.CoinType.Normal);
 		if (normalCoins.Count == 0)

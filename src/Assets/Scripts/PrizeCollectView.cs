@@ -57,7 +57,7 @@ public class PrizeCollectView : MonoBehaviour
         }
 
         float pause = 0.0f;
-        pause = (SoundManager.instance != null) ? SoundManager.instance.GetPrizeSoundLenght() : 3.0f;
+        pause = (SoundManager.instance != null) ? SoundManager.instance.GetPrizeSoundLength() : 3.0f;
         Invoke("CloseView", pause);
     }
     void Update()

@@ -136,7 +136,7 @@ public class PrizeManager : MonoBehaviour {
 		 coinGameObj.transform.parent=this.transform;
 		 CoinBase cBase = coinGameObj.GetComponent<CoinBase>();
 		
-		gameManager.AddCon(cBase);
+		gameManager.AddCoin(cBase);
 
 		if(SoundManager.instance)
 			{

@@ -128,7 +128,7 @@ public class ReadWriteDataManager : MonoBehaviour {
 							    cBase.EnableParticle(false);
 							    cBase.EnableGiantProcessed(true);
 							
-					            gameManager.AddCon(cBase);
+					            gameManager.AddCoin(cBase);
 					           }
 					    }
 
@@ -227,7 +227,7 @@ public class ReadWriteDataManager : MonoBehaviour {
 
 		string  strprefs= string.Empty;
 
-		PrizeRootTypeList collecitonList= new PrizeRootTypeList();
+		PrizeRootTypeList collectionList= new PrizeRootTypeList();
 
 		for(k=0;k<10;k++)
 		 {
@@ -237,16 +237,16 @@ public class ReadWriteDataManager : MonoBehaviour {
 			  strprefs= "prize"+k.ToString()+"_"+i.ToString();
 			  switch(i)
 			  {
-			  case 0: collecitonList.SubTypeList[k].SubType1List= PlayerPrefs.GetInt(strprefs); break;
-			  case 1: collecitonList.SubTypeList[k].SubType2List= PlayerPrefs.GetInt(strprefs); break;
-			  case 2: collecitonList.SubTypeList[k].SubType3List= PlayerPrefs.GetInt(strprefs); break;
-			  case 3: collecitonList.SubTypeList[k].SubType4List= PlayerPrefs.GetInt(strprefs); break;
+			  case 0: collectionList.SubTypeList[k].SubType1List= PlayerPrefs.GetInt(strprefs); break;
+			  case 1: collectionList.SubTypeList[k].SubType2List= PlayerPrefs.GetInt(strprefs); break;
+			  case 2: collectionList.SubTypeList[k].SubType3List= PlayerPrefs.GetInt(strprefs); break;
+			  case 3: collectionList.SubTypeList[k].SubType4List= PlayerPrefs.GetInt(strprefs); break;
 			  }
 			 		}
 			}
 
 
-		prizeManager.SetPrizeCollection(collecitonList);
+		prizeManager.SetPrizeCollection(collectionList);
 		
 		if(saveManager!=null)
 		  {

@@ -22,7 +22,7 @@ public class SaveManager
 
 	public  void  SaveData(GameManager manager, ScoreData scoreData, PrizeRootTypeList prizeList)
 	{
-	   this.CteateData(manager, scoreData, prizeList); 
+	   this.CreateData(manager, scoreData, prizeList); 
 	}
 
 	public   UserData   LoadData()
@@ -64,7 +64,7 @@ public class SaveManager
 	 }
 
 	
-	private  void CteateData(GameManager manager, ScoreData scoreData, PrizeRootTypeList prizeList)
+	private  void CreateData(GameManager manager, ScoreData scoreData, PrizeRootTypeList prizeList)
 	{
 		UserData  _userData= new UserData();
 		
@@ -129,7 +129,7 @@ public class SaveManager
 		
 	}
 
-	private static string convetPath
+	private static string convertPath
 	{
 		get
 		{
@@ -143,7 +143,7 @@ public class SaveManager
 	public bool  Convert()
 	{
 		bool _result=false;
-		if(File.Exists(convetPath))
+		if(File.Exists(convertPath))
 		{
 			_result=true;
 		}				
@@ -152,9 +152,9 @@ public class SaveManager
 
 	public void DeleteData()
 	{
-		if(File.Exists(convetPath))
+		if(File.Exists(convertPath))
         {
-			File.Delete(convetPath);
+			File.Delete(convertPath);
 		}
 
 	}

@@ -195,7 +195,7 @@ public class SoundManager : MonoBehaviour {
 	  }
 
 
-     public  float  GetPrizeSoundLenght()
+     public  float  GetPrizeSoundLength()
 	      {
 		     float _clipLength=0.0f;
 
@@ -208,7 +208,7 @@ public class SoundManager : MonoBehaviour {
 	       }
 
 
-	public  float  GetLevelUpSoundLenght()
+	public  float  GetLevelUpSoundLength()
 	      {
 		     float _clipLength=0.0f;
 
