@@ -45,8 +45,7 @@ public class Bell : MonoBehaviour
             Decrement();
             if (SoundManager.instance)
             {
-                SoundManager.SoundType soundType = SoundManager.SoundType.Sound_Shake;
-                SoundManager.instance.PlayPointSound(soundType, transform.position);
+                SoundManager.instance.PlayPointSound(SoundManager.SoundType.Sound_Shake, transform.position);
             }
         }
         this.gameObject.transform.localScale = OriginalSize;

@@ -71,17 +71,15 @@ public class CoinBase : MonoBehaviour {
     void OnCollisionEnter(Collision collision) {
         if (cointType == CoinType.Normal) {
             if (soundManager != null && !soundIsPlay) {
-                SoundManager.SoundType soundType = SoundManager.SoundType.Sound_CoinOnTable;
                 soundIsPlay = true;
-                soundManager.PlayPointSound(soundType, transform.position);
+                soundManager.PlayPointSound(SoundManager.SoundType.Sound_CoinOnTable, transform.position);
             }
         }
         if (collision.gameObject.name.Contains("Receivecoin_Bet")) {
             if (coinManager) {
                 coinManager.OnCoinCollected(this);
 
-                SoundManager.SoundType soundType = soundManager.GetSoundTypeOfCoin(this);
-                soundManager.PlayPointSound(soundType, transform.position);
+                soundManager.PlayPointSound(soundManager.GetSoundTypeOfCoin(this), transform.position);
 
                 gameManager.RemoveCoin(this);
                 Destroy(gameObject);

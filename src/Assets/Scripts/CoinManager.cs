@@ -204,7 +204,7 @@ public class CoinManager : MonoBehaviour
    
     public  CoinBase CreateCoin(int  coinType, int prizeType, int prizeSubType, Vector3 pos, Quaternion rot)
 	{
-        CoinBase bonusbase = (CoinBase)null;
+        CoinBase bonusbase = null;
 		GameObject item = null;
         switch(coinType)
         {
@@ -229,9 +229,7 @@ public class CoinManager : MonoBehaviour
             case 9: item = Giantcoin; break;//giantcoin
                 
             case 10:
-				int prizeType_    = prizeType + 1;
-				int prizeSubType_ = prizeSubType + 1;
-				prizeManager.GenerateTypePrize(prizeType_,prizeSubType_, pos, rot);
+				prizeManager.GenerateTypePrize(prizeType + 1, prizeSubType + 1, pos, rot);
                 break;//prize
         }	
         

@@ -32,7 +32,7 @@ public class IdentPrizeInPanel : MonoBehaviour
 		
 		if (InitPrizePanelData.instance)
 		{
-			InitPrizePanelData.instance.IdentSelectedPrize((int)prizeType, (int)prizeSubType, transform, this.gameObject.name.ToString());
+			InitPrizePanelData.instance.IdentSelectedPrize((int)prizeType, (int)prizeSubType, transform, this.gameObject.name);
 		}
 	}
 }

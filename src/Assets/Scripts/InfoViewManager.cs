@@ -41,8 +41,7 @@ public class InfoViewManager : MonoBehaviour
 	{
 		LevelUp.SetActive(true);
 
-		float pause = 0.0f;
-		pause = (SoundManager.instance != null) ? SoundManager.instance.GetLevelUpSoundLength() : 3.0f;
+		float pause = (SoundManager.instance != null) ? SoundManager.instance.GetLevelUpSoundLength() : 3.0f;
 		Invoke("CloseLevelUp", pause);
 	}
 

@@ -41,8 +41,6 @@ public class InitPrizePanelData : MonoBehaviour
 		                   itemPrizes[0].data[0].transform, 
 		                   itemPrizes[0].data[0].transform.gameObject.name);
 		
-		float newXpos = UIManager.instance.TargetResolution.x;
-		Vector2 resolution = new Vector2((float)Screen.width, (float)Screen.height);
 		transform.localPosition = Vector3.zero;
 	}
 	

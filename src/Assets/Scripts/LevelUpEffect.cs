@@ -27,7 +27,7 @@ public class LevelUpEffect : MonoBehaviour {
         scale = transform.localScale;
         if (scale.x < 1)
         {
-            Vector3 newScale = new Vector3((float)(scale.x + Time.deltaTime * 0.2f), (float)(scale.y + Time.deltaTime * 0.2f), scale.z);
+            Vector3 newScale = new Vector3(scale.x + Time.deltaTime * 0.2f, scale.y + Time.deltaTime * 0.2f, scale.z);
             transform.localScale = newScale;
             Debug.Log("!!!!! effect position = " + transform.position);
         }

@@ -56,8 +56,7 @@ public class PrizeCollectView : MonoBehaviour
             }
         }
 
-        float pause = 0.0f;
-        pause = (SoundManager.instance != null) ? SoundManager.instance.GetPrizeSoundLength() : 3.0f;
+        float pause = (SoundManager.instance != null) ? SoundManager.instance.GetPrizeSoundLength() : 3.0f;
         Invoke("CloseView", pause);
     }
     void Update()

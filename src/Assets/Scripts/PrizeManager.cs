@@ -140,7 +140,6 @@ public class PrizeManager : MonoBehaviour {
 
 		if(SoundManager.instance)
 			{
-			SoundManager.SoundType sType=SoundManager.instance.GetSoundTypeOfCoin(cBase);
 			SoundManager.instance.PlayPointSound(SoundManager.SoundType.Sound_PrizeGenerated, cBase.transform.position);
 			}
 		}
@@ -161,7 +160,6 @@ public class PrizeManager : MonoBehaviour {
 		float f_random = UnityEngine.Random.Range(0.0f, 1.0f);
 		if (f_random > gameManager.randomizer.BorderCreatePrize)
 		 {
-		     string prizeName="Prize"+nType+"_"+nSubType;
 		     GenerateTypePrize(nType, nSubType, PrizeGeneratePoint.position, PrizeGeneratePoint.rotation);
      	 }
 	   }
@@ -182,8 +180,7 @@ public class PrizeManager : MonoBehaviour {
 	    {
 
 	        CollectView.transform.gameObject.SetActive(true);
-		   	 int _type= (int) coin.prizeType;
-		     CollectView.VievPrizeTexture(_type+1, coin.transform.gameObject);
+		     CollectView.VievPrizeTexture((int)coin.prizeType+1, coin.transform.gameObject);
 		     AddPrize(coin);
 	       }
 	    else

@@ -105,9 +105,7 @@ public class ReadWriteDataManager : MonoBehaviour {
 		       
 		          ScoreData  scoreData= new ScoreData();
 		          scoreData.Level= _userData.Level;
-				 string cur_Count= AddCoinsFromTime(_userData.CoinsCount, _userData.LastExitTime);
-
-		          scoreData.CoinsCount= cur_Count ;
+		          scoreData.CoinsCount= AddCoinsFromTime(_userData.CoinsCount, _userData.LastExitTime);
 
 		        scoreData.Score= _userData.Score;
 		        scoreManager.SetScoreLoadData(scoreData);
@@ -164,9 +162,7 @@ public class ReadWriteDataManager : MonoBehaviour {
                     	
 	              int _bonus= sec_minus/300;
                		 
-				int _old_coins= System.Convert.ToInt32(_count);
-				 
-				int _new_coins= _old_coins+ _bonus;
+				int _new_coins= _count_cc+ _bonus;
 
                if(_new_coins>40)
                     {
@@ -196,28 +192,6 @@ public class ReadWriteDataManager : MonoBehaviour {
        scoreData.CoinsCount= PlayerPrefs.GetInt("CoinsCount", 30).ToString();
        scoreData.Score= PlayerPrefs.GetInt("Score", 0).ToString();
        scoreManager.SetScoreLoadData(scoreData);
-
-
-      // coins system
-		
-		int _count=0;
-
-		int _cointType=0;
-		int _prizeType=0;
-		int _prizeSubType=0;
-
-		float PositionX=0.0f;
-		float PositionY=0.0f;
-		float PositionZ=0.0f;
-		float RotationX=0.0f;
-		float RotationY=0.0f;
-		float RotationZ=0.0f;
-		float RotationW=0.0f;
-
-		Vector3 pos;
-		Quaternion rot;
-
-		CoinBase cBase;
 
 
       // player prefs prize collection

@@ -51,9 +51,7 @@ public class SaveManager
 	{
 		get
 		{
-		   string _saveDirectory = Path.Combine(Application.persistentDataPath, "UserData.xml");
-
-	    	return _saveDirectory;
+		   return Path.Combine(Application.persistentDataPath, "UserData.xml");
 		}
 	}
 
@@ -117,11 +115,9 @@ public class SaveManager
 			StringWriter stringWriter= new StringWriter();
 			new XmlSerializer(typeof(UserData)).Serialize(stringWriter, _userData);
 
-            string  tempString= stringWriter.ToString();
-
             StreamWriter streamWriter = File.CreateText(savePath);
             
-		    streamWriter.Write(tempString);
+		    streamWriter.Write(stringWriter.ToString());
             streamWriter.Close();
 		
 		 }
@@ -133,21 +129,14 @@ public class SaveManager
 	{
 		get
 		{
-			string _convertDirectory = Path.Combine(Application.persistentDataPath, "Convert.txt");
-			
-	    	return _convertDirectory;
+			return Path.Combine(Application.persistentDataPath, "Convert.txt");
 		}
 	}
 
 
 	public bool  Convert()
 	{
-		bool _result=false;
-		if(File.Exists(convertPath))
-		{
-			_result=true;
-		}				
-		return _result;
+		return File.Exists(convertPath);
 	}
 
 	public void DeleteData()
@@ -164,12 +153,7 @@ public class SaveManager
 
 	private string SaveTime()
 	{
-		string _timeResult= string.Empty;
-
-		 
-	     _timeResult= System.DateTime.Now.ToString();
-
-		return _timeResult;
+		return System.DateTime.Now.ToString();
 	}
 	
 	

@@ -219,15 +219,11 @@ public class ScoreManager : MonoBehaviour {
 
 	private void SetScoreTexture(int level, int coins, int levelCoins)
 	{
-		float _stextturefillAmount= ScoreTexture.fillAmount;
-		
 		oldLevelMaxCoins= CalculateOldMaxCoinsCount(level);
 		float curr_coins= coins- oldLevelMaxCoins;
 		float level_max= levelCoins- oldLevelMaxCoins;
 		
-		_stextturefillAmount= curr_coins/level_max;
-		
-		ScoreTexture.fillAmount= _stextturefillAmount;
+		ScoreTexture.fillAmount= curr_coins/level_max;
 		
 	}
 
@@ -244,8 +240,7 @@ public class ScoreManager : MonoBehaviour {
 
        if(SoundManager.instance)
 		   {
-		     SoundManager.SoundType _type = SoundManager.SoundType.Sound_Levelup ;
-		     SoundManager.instance.PlayPointSound(_type, this.transform.position);
+		     SoundManager.instance.PlayPointSound(SoundManager.SoundType.Sound_Levelup, this.transform.position);
 		    }
 		    
 	}
