@@ -286,7 +286,7 @@ public class CoinManager : MonoBehaviour
 
 												for(int i = 0;i<4;i++)
 												{												
-													CoinBase coin_ = CreateCoin(2 + i, 0,0, ExtraCoinPositionsList[i], ExtraCoinPosition.rotation);
+													CoinBase coin_ = CreateCoin((int)CoinBase.CoinType.CoinWall + i, 0,0, ExtraCoinPositionsList[i], ExtraCoinPosition.rotation);
 													gameManager.AddCoin(coin_);
 					
 													scoreManager.SetScoreCoinsUp(1);
@@ -303,7 +303,7 @@ public class CoinManager : MonoBehaviour
 
 												for(int i = 0;i<showercount;i++)
 												{
-													CoinBase showerCoin = CreateCoin(0,0,0,new Vector3( -3+i, 10 + i * 1.5f , 18 ) , Quaternion.identity);
+													CoinBase showerCoin = CreateCoin((int)CoinBase.CoinType.Normal,0,0,new Vector3( -3+i, 10 + i * 1.5f , 18 ) , Quaternion.identity);
 													showerCoin.transform.localEulerAngles = new Vector3(Random.Range(0,90), Random.Range(0,90),Random.Range(0,90));
 													gameManager.AddCoin(showerCoin);
 					
@@ -318,7 +318,7 @@ public class CoinManager : MonoBehaviour
 			case CoinBase.CoinType.BonusCoinGiant:
 												Debug.Log ("OnCoinCollected: BonusCoinGiant");												
 				
-												CoinBase giantcoin = CreateCoin(9, 1,0, new Vector3( 0, 10 , 18 ) , Quaternion.identity);
+												CoinBase giantcoin = CreateCoin((int)CoinBase.CoinType.GiantCoin, 1,0, new Vector3( 0, 10 , 18 ) , Quaternion.identity);
 												gameManager.AddCoin(giantcoin);
 
 												scoreManager.SetScoreCoinsUp(1);
