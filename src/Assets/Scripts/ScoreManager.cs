@@ -75,7 +75,6 @@ public class ScoreManager : MonoBehaviour {
 		   string currScore= Score.text;
   
 		   string _coins= currScore.Substring(0, currScore.IndexOf("/"));
-		   string _coinsMax=  currScore.Substring(currScore.IndexOf("/")+1, currScore.Length-currScore.IndexOf("/")-1);
 	
 	   		int _coins_add= System.Convert.ToInt32(_coins);
 
