@@ -8,15 +8,7 @@ public class LevelUpView : MonoBehaviour
     void Update()
     {
         //only visible if you play
-        if (GameManager.instance.gameMode == GameManager.GameMode.ViewMenu)
-        {
-            foreach (Transform child in transform)
-                child.gameObject.SetActive(false);
-        }
-        else
-        {
-            foreach (Transform child in transform)
-                child.gameObject.SetActive(true);
-        }
+        foreach (Transform child in transform)
+            child.gameObject.SetActive(GameManager.instance.gameMode != GameManager.GameMode.ViewMenu);
     }
 }

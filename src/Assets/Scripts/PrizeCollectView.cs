@@ -62,16 +62,8 @@ public class PrizeCollectView : MonoBehaviour
     void Update()
     {
         //only visible if you play
-        if (GameManager.instance.gameMode == GameManager.GameMode.ViewMenu)
-        {
-            foreach (Transform child in transform)
-                child.gameObject.SetActive(false);
-        }
-        else
-        {
-            foreach (Transform child in transform)
-                child.gameObject.SetActive(true);
-        }
+        foreach (Transform child in transform)
+            child.gameObject.SetActive(GameManager.instance.gameMode != GameManager.GameMode.ViewMenu);
     }
     void CloseView()
     {
